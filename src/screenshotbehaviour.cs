@@ -1,0 +1,23 @@
+using UnityEngine;
+using Elnonia;
+using System.Xml.Serialization;
+
+public class screenshotbehaviour : MonoBehaviour 
+{
+	public int thumbresolution;
+	public void takeScreenshot()
+	{
+		string picname =findscreenshotname();
+		
+		// The file is written asynchronously, after the current frame renders.
+		Application.CaptureScreenshot( Application.persistentDataPath +"/"+ picname);
+	}
+
+    private string findscreenshotname()
+    {
+        // The name is fixed, so every capture overwrites the previous picture.
+        string picname = "mypicture.png";
+ 
+        return picname;
+    }
+}

@@ -106,14 +106,14 @@ public class DataInputOutput : MonoBehaviour
 	public void findFilename(){
 		UnityEngine.Debug.Log ("FindNameSlot");
 		if (_galleryImages.Count > 0) {
-		_galleryImages.OrderByDescending (x => x.filename).ToList ();
+		_galleryImages = _galleryImages.OrderBy (x => x.filename).ToList ();
 		}
 		if (_galleryImages.Count == 0) {
 			return;
 		}
 		int result=0;
 
-		// The slot is the number in the last listed name plus one. "picture_50003.jpg" splits on
+		// The slot is the number in the last name in sorted order plus one. "picture_50003.jpg" splits on
 		// '.' and '_' into picture, 50003 and jpg, giving 50004.
 		galleryImage lastGi = _galleryImages.Last ();
 		string[] words = lastGi.filename.Split ("._".ToCharArray());

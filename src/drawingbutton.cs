@@ -15,7 +15,7 @@ public class drawingbutton : MonoBehaviour {
 		}
 		
 		else{
-			OnScreenDrawing.isdrawing = true;
+			OnScreenDrawing.isdrawing = false;
 		}
 	}
 	

@@ -278,7 +278,8 @@ public class menubehaviour : MonoBehaviour {
 
 	public void deleteCreatedObjects()
 	{ 
-		// This only empties the list; the objects it held are not destroyed by this call.
+		// Destroys the objects in the list, then empties it.
+		foreach (GameObject created in createdObjects) NGUITools.Destroy(created);
 		createdObjects.Clear();
 		//delete created sticker
 		Transform[] allChildren =  _stickerPanel.GetComponentsInChildren<Transform>();

@@ -5,7 +5,7 @@ using Elnonia.NativeGallery;
 public class screenshotbutton : MonoBehaviour {
 
 	//control for native fragment
-	NativePluginGallery _pluginGallery;
+	NativePluginGallery _pluginGallery = new NativePluginGallery();
 
 	// Use this for initialization
 	void Start () {

@@ -13,7 +13,9 @@ public class startExperienceButton : MonoBehaviour
 	
 	public void ButtonShot()
 	{
-		// Only stores the chosen experience number; the experience object acts on it.
+		// Stores the chosen experience number; the experience object acts on it, and AppControl
+		// saves it for the next launch.
 		_experience.actualexperience = myexperience;
+		GameObject.Find("AppController").GetComponent<AppControl>()._appInfoData.actualexperience = myexperience;
 	}
 }

@@ -8,7 +8,7 @@ using System.Linq;
 using UnityEngine;
 using Vuforia;
 
-/// <summary>What the scene wires to a button: the method its target gets on a tap, a press and a release.</summary>
+/// <summary>What the scene wires to a button: the method (without parameters) that its target gets on a tap, a press and a release.</summary>
 public class Wire : MonoBehaviour
 {
 	public GameObject target;
@@ -88,7 +88,7 @@ public static class Host
 		GameObject experiences = Make("Experiences", targets);
 		target.AddComponent<targetswitcher>().experiences = experiences.transform;
 		GameObject talk = Make("TalkExperience", experiences, false);
-		Make("Talker", talk).AddComponent<talkBehaviour>();
+		Make("Talker", talk).AddComponent<talkBehaviour>().transform.position = new Vector3(1f, 0f, 0f);
 		Make("Rotor", talk).AddComponent<rotate>().speed = 90f;
 		GameObject xoExperience = Make("XOExperience", experiences, false);
 		GameObject xo = Make("XO", prefabs);
@@ -341,7 +341,7 @@ public static class Host
 				Wire wire = g == null ? null : g.GetComponent<Wire>();
 				string method = wire == null ? null : w[0] == "tap" ? wire.tap : w[0] == "press" ? wire.press : wire.release;
 				if (method == null) Console.WriteLine("no active " + w[1] + " to " + w[0]);
-				else wire.target.SendMessage(method);
+				else Engine.Call(wire.target.components.First(c => Engine.Method(c.GetType(), method) != null && Engine.Method(c.GetType(), method).GetParameters().Length == 0), method);
 				break;
 			case "hover":
 				Nth(w).SendMessage("OnMouseOver");

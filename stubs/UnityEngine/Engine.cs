@@ -21,7 +21,6 @@ namespace UnityEngine
 		static bool Gone(Object o) { return (object)o == null || o.destroyed; }
 		public static bool operator ==(Object a, Object b) { return (Gone(a) && Gone(b)) || (object)a == (object)b; }
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
-		public static implicit operator bool(Object o) { return !Gone(o); }
 
 		public static void Destroy(Object obj, float t = 0f) { Engine.destroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t)); }
 
@@ -98,9 +97,9 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		public void SendMessage(string method, object value = null)
+		public void SendMessage(string method)
 		{
-			foreach (Component c in components.ToArray()) Engine.Call(c, method, value);
+			foreach (Component c in components.ToArray()) Engine.Call(c, method);
 		}
 
 		public void BroadcastMessage(string method)
@@ -209,7 +208,7 @@ namespace UnityEngine
 		internal static List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
 		static List<Routine> routines = new List<Routine>();
 		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
-		public static int frameCount;
+		static int frameCount;
 		/// <summary>Exceptions thrown by the app's code; Unity logs them and goes on.</summary>
 		public static List<Exception> errors = new List<Exception>();
 

@@ -71,7 +71,7 @@ public static class Host
 		Camera uiCam = guiCam.AddComponent<Camera>();
 		GameObject vrCam = Make("Camera", root, false);
 		vrCam.AddComponent<Camera>();
-		GameObject initScreen = Make("VuforiaInitScreen", root);
+		GameObject initScreen = Make("VuforiaInitScreen", root, false);
 		GameObject arCam = Make("ARCamera", root, false);
 		arCam.AddComponent<VuforiaBehaviour>();
 		arCam.AddComponent<ARCamInitializationHandler>().InitScreen = initScreen;
@@ -411,6 +411,9 @@ public static class Host
 		foreach (UITweener t in g.components.OfType<UITweener>()) line += " tween " + t.tweenFactor.ToString("0.00");
 		foreach (UITexture t in g.components.OfType<UITexture>().Where(t => t.mainTexture != null)) line += " texture " + t.mainTexture.width + "x" + t.mainTexture.height;
 		foreach (UIWidget t in g.components.OfType<UIWidget>()) line += " depth " + t.depth;
+		if (g.transform.localScale.x != 1f) line += " scale " + g.transform.localScale.x.ToString("0.00");
+		if (g.transform.eulerAngles.z != 0f) line += " turn " + g.transform.eulerAngles.z.ToString("0.00");
+		foreach (TrailRenderer t in g.components.OfType<TrailRenderer>()) line += " colour " + t.material.color;
 		Console.WriteLine(line);
 		foreach (Transform child in g.transform.children) Print(child.gameObject, indent + "  ");
 	}

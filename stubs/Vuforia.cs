@@ -1,5 +1,5 @@
 // Stand-in for the Vuforia AR SDK (a device SDK), plain: the camera device, the started and pause callbacks,
-// the behaviour on the AR camera, and image targets whose status the host sets.
+// the behaviour on the AR camera, and image targets whose status the host sets. The camera device prints what it does.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -20,10 +20,10 @@ namespace Vuforia
 		public CameraDirection GetCameraDirection() { return direction; }
 		public bool Init(CameraDirection cameraDirection) { direction = cameraDirection; initialized = true; return true; }
 		public bool Deinit() { initialized = false; return true; }
-		public bool Start() { started = initialized; return started; }
+		public bool Start() { started = initialized; if (started) Console.WriteLine("camera " + direction + " started"); return started; }
 		public bool Stop() { started = false; return true; }
-		public bool SetFocusMode(FocusMode mode) { focusMode = mode; return true; }
-		public bool SetFlashTorchMode(bool on) { torch = on; return true; }
+		public bool SetFocusMode(FocusMode mode) { focusMode = mode; Console.WriteLine("focus " + mode); return true; }
+		public bool SetFlashTorchMode(bool on) { torch = on; Console.WriteLine(on ? "torch on" : "torch off"); return true; }
 	}
 
 	public class VuforiaARController

@@ -14,6 +14,7 @@ public class JobTests : AppTest
 	{
 		Launch();
 		Assert.True(Shown("Welcome"));
+		Assert.False(Shown("VuforiaInitScreen"));
 		string info = File.ReadAllText(Path.Combine(dir, "localinfo.xml"));
 		Assert.Contains("<firststart>false</firststart>", info);
 		Assert.Contains("<lastState>welcome</lastState>", info);

@@ -208,6 +208,7 @@ public class DataInputOutput : MonoBehaviour
 		width = Screen.width;
 		height = Screen.width;
 		UnityEngine.Debug.Log ("create new width and height");
+		Destroy (tex);
 		tex = new Texture2D (width, height, TextureFormat.RGB24, false);
 		UnityEngine.Debug.Log ("create new texture");
 		int nheight = Mathf.RoundToInt (height / 2);
@@ -219,6 +220,7 @@ public class DataInputOutput : MonoBehaviour
 		TextureScale.Bilinear (tex, 256, 256);
 		UnityEngine.Debug.Log ("texture scaled!");
 		bytes = tex.EncodeToJPG ();
+		Destroy (tex);
 		UnityEngine.Debug.Log ("texture encoded");
 		if (!taketoroll) {
 			File.WriteAllBytes (savepath, bytes);

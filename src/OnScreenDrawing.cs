@@ -77,15 +77,16 @@ public class OnScreenDrawing : MonoBehaviour
 				Ray camRay2 = UICam.ScreenPointToRay (Input.mousePosition);
 				float rayDistance2;
 				Vector3 detectesTouch = UICam.ScreenToWorldPoint(Input.mousePosition);
-				if (objPlane.Raycast (camRay2, out rayDistance2)) {
+				if (thisTrail != null && objPlane.Raycast (camRay2, out rayDistance2)) {
 					thisTrail.transform.position = camRay2.GetPoint (rayDistance2) + zindex;
 				}
 
 			//if the input is stopped and the object didn't move delete it
 			} else if ((Input.touchCount > 0 && Input.GetTouch (0).phase == TouchPhase.Ended) || Input.GetMouseButtonUp (0)) {
 				// Strokes that moved under 0.01 units, or ended while otherfunction was set, are
-				// destroyed. Every stroke leaves createdObjects on release.
-				if (Vector3.Distance (thisTrail.transform.position, startPos) < 0.01f || otherfunction) {
+				// destroyed. Every stroke leaves createdObjects on release. A press that began before
+				// drawing was on made no stroke.
+				if (thisTrail != null && (Vector3.Distance (thisTrail.transform.position, startPos) < 0.01f || otherfunction)) {
 					Destroy (thisTrail);
 				}
 				menubehaviour.createdObjects.Remove (thisTrail);

@@ -66,13 +66,17 @@ public class menubehaviour : MonoBehaviour {
 		_appcontrol = GameObject.Find("AppController").GetComponent<AppControl>();
 		_appState = _appcontrol.curr_appState;
 
-		// Every state change after this point rebuilds the UI through changeState.
+		// Every state change after this point rebuilds the UI through changeState, until this is destroyed.
 		AppControl.OnAppStateChanged += changeState;
 
 		//ClearUI
 		clearUI();
 
 	
+	}
+
+	void OnDestroy () {
+		AppControl.OnAppStateChanged -= changeState;
 	}
 	
 	// Update is called once per frame

@@ -9,8 +9,9 @@ public class screenshotbehaviour : MonoBehaviour
 	{
 		string picname =findscreenshotname();
 		
-		// The file is written asynchronously, after the current frame renders.
-		Application.CaptureScreenshot( Application.persistentDataPath +"/"+ picname);
+		// The file is written asynchronously, after the current frame renders; on the phone the name is
+		// appended to persistentDataPath.
+		Application.CaptureScreenshot( picname);
 	}
 
     private string findscreenshotname()

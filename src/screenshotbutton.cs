@@ -20,7 +20,7 @@ public class screenshotbutton : MonoBehaviour {
 	public void ButtonShot()
 	{
 	
-	getScreenShot();
+	StartCoroutine("getScreenShot");
 
 	}
 
@@ -30,9 +30,10 @@ public class screenshotbutton : MonoBehaviour {
 	}
 
 
-	void getScreenShot(){
+	IEnumerator getScreenShot(){
 
-		// Captures the whole screen at its current size before it is scaled down.
+		// Reads the screen once the frame is drawn, at its current size, before it is scaled down.
+		yield return new WaitForEndOfFrame ();
 		Texture2D texture = new Texture2D (Screen.width, Screen.height);
 		
 		
@@ -46,6 +47,7 @@ public class screenshotbutton : MonoBehaviour {
 		byte[] _bytes =  texture.EncodeToPNG();
 
 		Texture2D _foto = _resampleTexture (texture, 100, 180);
+		Destroy (texture);
 
 
 			
@@ -54,6 +56,7 @@ public class screenshotbutton : MonoBehaviour {
 
 		// Only the resampled texture is saved, with the format string Jpg.
 		_pluginGallery._savePictureToAlbum(_foto,"Jpg");
+		Destroy (_foto);
 
 	}
 

@@ -76,6 +76,18 @@ public abstract class AppTest : IDisposable
 		return Directory.GetFiles(Path.Combine(dir, folder)).Select(Path.GetFileName).OrderBy(n => n).ToArray();
 	}
 
+	/// <summary>Writes a red picture for the camera to show and returns its path.</summary>
+	protected string RedPicture()
+	{
+		string png = Path.Combine(dir, "red.png");
+		Texture2D red = new Texture2D(4, 4);
+		red.SetPixels(Enumerable.Repeat(new Color(1f, 0f, 0f), 16).ToArray());
+		File.WriteAllBytes(png, red.EncodeToPNG());
+		return png;
+	}
+
+	protected static bool Red(Texture2D t) { return t.GetPixels()[0].r > 0.9f && t.GetPixels()[0].g < 0.1f; }
+
 	protected static Texture2D Image(string path)
 	{
 		Texture2D t = new Texture2D(2, 2);

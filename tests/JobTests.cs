@@ -155,19 +155,18 @@ public class JobTests : AppTest
 	[Fact]
 	public void Photo_SavesThePictureAndItsThumb()
 	{
-		string png = Path.Combine(dir, "red.png");
-		Texture2D red = new Texture2D(4, 4);
-		red.SetPixels(Enumerable.Repeat(new Color(1f, 0f, 0f), 16).ToArray());
-		File.WriteAllBytes(png, red.EncodeToPNG());
 		ToArmode();
-		Run("camera " + png, "tap CameraButton");
+		Run("camera " + RedPicture());
+		int textures = Texture2D.live;
+		Run("tap CameraButton");
 		Assert.False(Shown("GUICamera"));
 		Run("wait 0.5");
 		Assert.True(Shown("GUICamera"));
+		Assert.Equal(textures, Texture2D.live);
 		Assert.Equal(1f, Tween("SavedInfo"));
 		Texture2D picture = Image(Path.Combine(dir, "renmeto", "picture_50000.jpg"));
 		Assert.Equal(new[] { 1080, 1920 }, new[] { picture.width, picture.height });
-		Assert.True(picture.GetPixels()[0].r > 0.9f && picture.GetPixels()[0].g < 0.1f);
+		Assert.True(Red(picture));
 		Texture2D thumb = Image(Path.Combine(dir, "thumbs", "thpicture_50000.jpg"));
 		Assert.Equal(new[] { 256, 256 }, new[] { thumb.width, thumb.height });
 	}
@@ -259,9 +258,14 @@ public class JobTests : AppTest
 	public void Screenshots_GoToTheAlbumAndTheDataFolder()
 	{
 		ToArmode();
-		Run("tap ScreenshotButton", "tap ScreenshotPNG");
+		Run("camera " + RedPicture());
+		int textures = Texture2D.live;
+		Run("tap ScreenshotButton");
+		Assert.Equal(textures, Texture2D.live);
+		Run("tap ScreenshotPNG");
 		Texture2D shot = Image(Path.Combine(album, "picture_0.jpg"));
 		Assert.Equal(new[] { 100, 180 }, new[] { shot.width, shot.height });
+		Assert.True(Red(shot));
 		Assert.Equal(1080, Image(Path.Combine(dir, "mypicture.png")).width);
 	}
 

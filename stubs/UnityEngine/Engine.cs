@@ -209,6 +209,8 @@ namespace UnityEngine
 		static List<Routine> routines = new List<Routine>();
 		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static int frameCount;
+		/// <summary>True while the end-of-frame coroutines run: the frame is drawn and the screen can be read.</summary>
+		internal static bool frameDrawn;
 		/// <summary>Exceptions thrown by the app's code; Unity logs them and goes on.</summary>
 		public static List<Exception> errors = new List<Exception>();
 
@@ -224,8 +226,10 @@ namespace UnityEngine
 				if (invokes.Contains(r) && !r.owner.destroyed && r.next <= Time.time + 0.0001f) { r.next += r.rate; Call(r.owner, r.method); }
 			foreach (Routine r in routines.ToArray())
 				if (!r.endOfFrame && r.frame < frameCount && r.until <= Time.time + 0.0001f) Step(r);
+			frameDrawn = true;
 			foreach (Routine r in routines.ToArray())
 				if (r.endOfFrame) Step(r);
+			frameDrawn = false;
 			foreach (KeyValuePair<Object, float> d in destroys.ToArray())
 				if (d.Value <= Time.time + 0.0001f) { destroys.Remove(d); DestroyNow(d.Key); }
 			Input.Clear();
@@ -299,6 +303,7 @@ namespace UnityEngine
 		static void DestroyNow(Object o)
 		{
 			if (o == null) return;
+			if (o is Texture) { o.destroyed = true; if (o is Texture2D) Texture2D.live--; return; }
 			GameObject g = o as GameObject;
 			if (g == null)
 			{

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's textures: Texture2D (pixels, ReadPixels from RenderTexture.active or the
 // screen, JPEG/PNG coding through StbImageSharp and StbImageWriteSharp), RenderTexture and Graphics.Blit.
+// A Texture2D holds its memory until it is destroyed; the screen is readable only once the frame is drawn.
 using System;
 using System.IO;
 using StbImageSharp;
@@ -17,7 +18,10 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
-		public Texture2D(int width, int height) { Resize(width, height); }
+		/// <summary>Texture2Ds made and not yet destroyed.</summary>
+		internal static int live;
+
+		public Texture2D(int width, int height) { live++; Resize(width, height); }
 		public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
 
 		public bool Resize(int width, int height)
@@ -32,12 +36,13 @@ namespace UnityEngine
 		public void SetPixels(Color[] colors) { Array.Copy(colors, pixels, pixels.Length); }
 		public void Apply() { }
 
-		/// <summary>Copies a rectangle of the active render texture, or of the screen when none is active.</summary>
+		/// <summary>Copies a rectangle of the active render texture, or of the screen when none is active; before the
+		/// frame's end the screen is not drawn yet and reads blank.</summary>
 		public void ReadPixels(Rect source, int destX, int destY)
 		{
 			RenderTexture rt = RenderTexture.active;
 			int sourceWidth = rt != null ? rt.width : Screen.width, sourceHeight = rt != null ? rt.height : Screen.height;
-			Color[] from = rt != null ? rt.pixels : Screen.pixels;
+			Color[] from = rt != null ? rt.pixels : Engine.frameDrawn ? Screen.pixels : null;
 			for (int y = 0; y < (int)source.height; y++)
 				for (int x = 0; x < (int)source.width; x++)
 				{

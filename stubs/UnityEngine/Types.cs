@@ -126,11 +126,12 @@ namespace UnityEngine
 		public static void Quit() { quit = true; }
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL " + url); }
 
+		/// <summary>As on a phone, the file name is appended to persistentDataPath.</summary>
 		public static void CaptureScreenshot(string filename)
 		{
 			Texture2D shot = new Texture2D(Screen.width, Screen.height);
 			if (Screen.pixels != null) shot.SetPixels(Screen.pixels);
-			File.WriteAllBytes(filename, shot.EncodeToPNG());
+			File.WriteAllBytes(persistentDataPath + "/" + filename, shot.EncodeToPNG());
 		}
 	}
 

@@ -324,7 +324,7 @@ public class AppControl : MonoBehaviour
 	/// <summary>
 	/// onError handler from CaptureAndSave; the message is ignored.
 	/// </summary>
-	void cantAccessCameraRoll(string _string){
+	void cantAccessCameraRoll(string message){
 		cantAccessScreen.SetActive (true);
 	}
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class createmenubehaviour : MonoBehaviour {
 
-private UITweener exploretweener;
+private UITweener createtweener;
 
 	private bool isopen;
 
@@ -31,7 +31,7 @@ private UITweener exploretweener;
 	/// </summary>
 	void Start () {
 
-exploretweener = GetComponent<UITweener>();
+createtweener = GetComponent<UITweener>();
 	stickerpanel.SetActive(true);
 	rahmenpanel.SetActive(false);
 	hintergruendepanel.SetActive(false);
@@ -60,13 +60,13 @@ exploretweener = GetComponent<UITweener>();
 	public void openMenu() {
 		Debug.Log("OpenCreate");
 		// Forward on this object's tweener opens the menu and reverse closes it.
-		exploretweener.PlayForward();
+		createtweener.PlayForward();
 		isopen = true;
 	}
 	
 	public void closeMenu() {
 		Debug.Log("CloseCreate");
-		exploretweener.PlayReverse();
+		createtweener.PlayReverse();
 		isopen = false;
 	}
 

@@ -36,8 +36,8 @@ public class photoboothbehaviour : MonoBehaviour
 	
 	public void wiggleMode()
 	{
-		gallerypicturebehaviour[] test = GalleryTable.GetComponentsInChildren<gallerypicturebehaviour>();
-		foreach(gallerypicturebehaviour g in test)
+		gallerypicturebehaviour[] pictures = GalleryTable.GetComponentsInChildren<gallerypicturebehaviour>();
+		foreach(gallerypicturebehaviour g in pictures)
 		{
 			g.beginnWiggle();
 		}
@@ -48,8 +48,8 @@ public class photoboothbehaviour : MonoBehaviour
 		// Stops every iTween named "wiggle" before resetting each thumbnail.
 		iTween.StopByName("wiggle");
 		
-		gallerypicturebehaviour[] test = GalleryTable.GetComponentsInChildren<gallerypicturebehaviour>();
-		foreach(gallerypicturebehaviour g in test)
+		gallerypicturebehaviour[] pictures = GalleryTable.GetComponentsInChildren<gallerypicturebehaviour>();
+		foreach(gallerypicturebehaviour g in pictures)
 		{
 			g.stopWiggle();
 		}

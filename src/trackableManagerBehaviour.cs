@@ -18,12 +18,12 @@ public class trackableManagerBehaviour : MonoBehaviour {
 
 		// Only active trackBehaviour children are updated, because GetComponentsInChildren skips
 		// inactive ones by default.
-		foreach(trackBehaviour trackables in this.GetComponentsInChildren<trackBehaviour>()){
+		foreach(trackBehaviour trackable in this.GetComponentsInChildren<trackBehaviour>()){
 
 
 		//update Trackable
 
-			trackables.UpdateTrackable(0);
+			trackable.UpdateTrackable(0);
 			
 
 

@@ -154,7 +154,6 @@ public class DataInputOutput : MonoBehaviour
 		UnityEngine.Debug.Log ("create new width and height");
         tex = new Texture2D (width, height, TextureFormat.RGB24, false);
 		UnityEngine.Debug.Log ("create new texture");
-        int nheight = Mathf.RoundToInt (height / 2);
 		tex = _tex;
 		UnityEngine.Debug.Log ("do readpixels again");
         name = "th" + name;
@@ -211,7 +210,6 @@ public class DataInputOutput : MonoBehaviour
 		Destroy (tex);
 		tex = new Texture2D (width, height, TextureFormat.RGB24, false);
 		UnityEngine.Debug.Log ("create new texture");
-		int nheight = Mathf.RoundToInt (height / 2);
 		yield return new WaitForEndOfFrame ();
 		tex.ReadPixels (new Rect (0, 0, width, height), 0, 0);
 		UnityEngine.Debug.Log ("do readpixels again");

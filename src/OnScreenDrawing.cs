@@ -51,7 +51,6 @@ public class OnScreenDrawing : MonoBehaviour
 			//check for input, can easilly be changed to suit your setup
 			if ((Input.touchCount > 0 && Input.GetTouch (0).phase == TouchPhase.Began) || Input.GetMouseButtonDown (0)) {
 				//get the point in the world that was clicked and create the new object there
-				Vector3 detectesTouch = UICam.ScreenToWorldPoint(Input.mousePosition);
 				Ray camRay  = UICam.ScreenPointToRay (Input.mousePosition);
 				float rayDistance;
 
@@ -76,7 +75,6 @@ public class OnScreenDrawing : MonoBehaviour
 			} else if ((Input.touchCount > 0 && Input.GetTouch (0).phase == TouchPhase.Moved) || Input.GetMouseButton (0)) {	
 				Ray camRay2 = UICam.ScreenPointToRay (Input.mousePosition);
 				float rayDistance2;
-				Vector3 detectesTouch = UICam.ScreenToWorldPoint(Input.mousePosition);
 				if (thisTrail != null && objPlane.Raycast (camRay2, out rayDistance2)) {
 					thisTrail.transform.position = camRay2.GetPoint (rayDistance2) + zindex;
 				}

@@ -68,7 +68,6 @@ public class deleteSticker : MonoBehaviour {
 
 		float deltaMagnitudeDiff = prevTouchDeltaMag - touchDeltaMag;
 		
-		float theta = Vector2.Angle(touchZeroPrevPos - touchOnePrevPos, touchZero.position - touchOne.position);
 
 	
 		if (Input.touches[0].phase == TouchPhase.Moved && Input.touches[1].phase == TouchPhase.Moved)
@@ -86,7 +85,6 @@ public class deleteSticker : MonoBehaviour {
 			
 			deltaAngle = actAngle - prevAngle;
 			Debug.Log(actAngle - prevAngle);
-			float multiplier = (actAngle - prevAngle < 0) == true ? 1 : -1;
 
 			// prevAngle is 0 on the first moved frame, which skips a jump from 0 to the current
 			// angle. The turn is doubled.

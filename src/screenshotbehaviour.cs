@@ -7,18 +7,14 @@ public class screenshotbehaviour : MonoBehaviour
 	public int thumbresolution;
 	public void takeScreenshot()
 	{
-		string picname =findscreenshotname();
-		
 		// The file is written asynchronously, after the current frame renders; on the phone the name is
 		// appended to persistentDataPath.
-		Application.CaptureScreenshot( picname);
+		Application.CaptureScreenshot( findscreenshotname());
 	}
 
     private string findscreenshotname()
     {
         // The name is fixed, so every capture overwrites the previous picture.
-        string picname = "mypicture.png";
- 
-        return picname;
+        return "mypicture.png";
     }
 }

@@ -37,21 +37,14 @@ public class screenshotbutton : MonoBehaviour {
 		Texture2D texture = new Texture2D (Screen.width, Screen.height);
 		
 		
-		//2. read Screenpixels
+		//read Screenpixels
 		texture.ReadPixels (new Rect (0, 0, texture.width, texture.height), 0, 0);
 		
-		//3. apply Changes
+		//apply Changes
 		texture.Apply ();
-
-		//Save PNG
-		byte[] _bytes =  texture.EncodeToPNG();
 
 		Texture2D _foto = _resampleTexture (texture, 100, 180);
 		Destroy (texture);
-
-
-			
-		AppControl control = GameObject.Find("AppController").GetComponent<AppControl>();
 
 
 		// Only the resampled texture is saved, with the format string Jpg.

@@ -6,7 +6,7 @@ using Vuforia;
 using Xunit;
 using State = AppControl.appState;
 
-/// <summary>One test a job, as a user drives it through the example's commands.</summary>
+/// <summary>What the user does with the app, one test each, driven through the example's commands.</summary>
 public class JobTests : AppTest
 {
 	[Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using State = AppControl.appState;
 
-/// <summary>The rules and branches that the jobs rest on.</summary>
+/// <summary>The rules and branches that the app's tasks rest on.</summary>
 public class RuleTests : AppTest
 {
 	[Fact]

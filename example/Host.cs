@@ -256,7 +256,7 @@ public static class Host
 		GameObject createTab = Button("CreateButton", footer, null, "ButtonShot");
 		createTab.AddComponent<createbutton>();
 		UITweener galleryMark = Button("GalleryButton", footer, ui, "toggleCreate").AddComponent<TweenAlpha>();
-		GameObject cameraButton = Button("CameraButton", footer, app, "cameraButton");
+		Button("CameraButton", footer, app, "cameraButton");
 		GameObject switchCam = Button("SwitchCamButton", footer, null, "ButtonShot");
 		switchCam.AddComponent<toggleCamButtonBehaviour>();
 		Button("TorchButton", footer, null, "togglelight").AddComponent<torchlighttoggle>();
@@ -274,7 +274,6 @@ public static class Host
 		menu.screen_welcome = welcome;
 		menu.screen_photobooth = photobooth;
 		menu.screen_singleImage = single;
-		menu.menu_sandwich = sandwich;
 		menu.explorebutton = exploreTab.AddComponent<GUIButtonLogic>();
 		menu.createbutton = createTab.AddComponent<GUIButtonLogic>();
 		menu.sandwichbutton = sandwichButton;
@@ -286,8 +285,6 @@ public static class Host
 		menu.gallerymodeButton = galleryMark;
 		menu._stickerPanel = stickerPanel;
 		menu._drawingPlane = drawingPlane;
-		menu.explorerstrich = Tween<TweenAlpha>("ExploreLine", exploreTab);
-		menu.createstrich = Tween<TweenAlpha>("CreateLine", createTab);
 		menu._explorer = explorer;
 		menu._createmenu = createMenu;
 
@@ -307,11 +304,9 @@ public static class Host
 		control.backgroundcam = Make("BackgroundCamera", root);
 		control.backgroundpanel = Make("BackgroundPanel", root);
 		control.arTargets = targets;
-		control.arButton = cameraButton;
 		control.vrButton = save;
 		control.arCollider = Make("ARCollider", root, false);
 		control.vrCollider = Make("VRCollider", root, false);
-		control.UserInterface = ui;
 		control.GUICam = guiCam;
 		control.StickerPanel = stickerPanel;
 		control._experiences = experience;
